@@ -1,0 +1,77 @@
+using UnityEngine;
+
+/// <summary>
+/// Same waypoint run as CivilianRun, but with the female clips "run" and "crouch".
+/// </summary>
+public class CivillianFemaleRun : MonoBehaviour
+{
+    public GameObject ctarget1;
+    public GameObject ctarget2;
+    public GameObject ctarget3;
+
+
+    int tagetbool2;
+    // Use this for initialization
+    void Start()
+    {
+        tagetbool2 = 1;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // Independent ifs let a stage that finishes start the next stage in the same frame.
+        if (tagetbool2 == 1)
+        {
+            gameObject.GetComponent<Animation>().Play("run");
+            transform.position = Vector3.MoveTowards(transform.position, ctarget1.transform.position, 3 * Time.deltaTime);
+
+            float dist = Vector3.Distance(transform.position, ctarget1.transform.position);
+
+            if (dist < 1)
+            {
+
+                transform.LookAt(ctarget2.transform.position);
+
+                tagetbool2 = 2;
+
+            }
+
+        }
+        if (tagetbool2 == 2)
+        {
+            gameObject.GetComponent<Animation>().Play("run");
+            transform.position = Vector3.MoveTowards(transform.position, ctarget2.transform.position, 3 * Time.deltaTime);
+
+            float dist = Vector3.Distance(transform.position, ctarget2.transform.position);
+
+            if (dist < 1)
+            {
+
+                transform.LookAt(ctarget3.transform.position);
+
+                tagetbool2 = 3;
+
+
+            }
+
+        }
+
+        if (tagetbool2 == 3)
+        {
+            gameObject.GetComponent<Animation>().Play("run");
+            transform.position = Vector3.MoveTowards(transform.position, ctarget3.transform.position, 3 * Time.deltaTime);
+
+            float dist = Vector3.Distance(transform.position, ctarget3.transform.position);
+
+            // The final stop is tighter than the one-unit turn points, so the civilian settles
+            // close to the last waypoint before crouching.
+            if (dist < 0.1f)
+            {
+                gameObject.GetComponent<Animation>().Play("crouch");
+            }
+
+        }
+    }
+
+}

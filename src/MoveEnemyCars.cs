@@ -1,0 +1,87 @@
+using UnityEngine;
+
+/// <summary>
+/// Drives a car along target1, target2, target3, then target4, and stops there.
+/// </summary>
+public class MoveEnemyCars : MonoBehaviour {
+	public GameObject target1;
+	public GameObject target2;
+	public GameObject target3;
+	public GameObject target4;
+	/// <summary>
+	/// Units per frame, not per second, so the speed changes with the frame rate.
+	/// </summary>
+	public float speed = 0.01f;
+	/// <summary>
+	/// Current leg, 1 to 4; 5 means the route is finished and the car stays put.
+	/// </summary>
+	int tagetbool;
+	bool enemy_idle;
+	// Use this for initialization
+	void Start () {		
+		tagetbool = 1;
+
+	}	
+
+	void Update () {
+		
+		move_enemy (); 
+			
+	} 
+
+	public void move_enemy()
+	{
+		if (tagetbool == 1) 
+		{
+			transform.position = Vector3.MoveTowards (transform.position,target1.transform.position,speed);
+			float j=Vector3.Distance(this.transform.position,target1.transform.position);
+
+			// A leg ends within 1 unit of its target, so the car never quite reaches the point.
+			if(j<1)	
+			{
+				Quaternion newRotation = Quaternion.LookRotation(target2.transform.position- transform.position); 
+				// A single Lerp step at this small factor turns the car only slightly toward the
+				// next target.
+				this.transform.rotation = Quaternion.Lerp(this.transform.rotation, newRotation, Time.smoothDeltaTime * speed);
+				tagetbool=2;
+			}
+		}
+
+		if (tagetbool == 2) 
+		{
+			transform.position = Vector3.MoveTowards (transform.position,target2.transform.position,speed);
+			float j=Vector3.Distance(this.transform.position,target2.transform.position);	
+			if(j<1)	
+			{   
+				Quaternion newRotation = Quaternion.LookRotation(target3.transform.position- transform.position); 
+				this.transform.rotation = Quaternion.Lerp(this.transform.rotation, newRotation, Time.smoothDeltaTime * speed);
+				tagetbool=3;
+			}
+		}  
+		if (tagetbool == 3) 
+		{
+			transform.position = Vector3.MoveTowards (transform.position,target3.transform.position,speed);
+			float j=Vector3.Distance(this.transform.position,target3.transform.position);
+			if(j<1)	
+			{ 
+				// Faces target1 while the next leg heads to target4.
+				Quaternion newRotation = Quaternion.LookRotation(target1.transform.position- transform.position); 
+				this.transform.rotation = Quaternion.Lerp(this.transform.rotation, newRotation, Time.smoothDeltaTime * speed);
+				tagetbool=4;
+			}    
+		}
+
+		if (tagetbool == 4) 
+		{
+			transform.position = Vector3.MoveTowards (transform.position,target4.transform.position,speed);
+			float j=Vector3.Distance(this.transform.position,target4.transform.position);
+			if(j<1)	
+			{ 
+				Quaternion newRotation = Quaternion.LookRotation(target4.transform.position- transform.position); 
+				this.transform.rotation = Quaternion.Lerp(this.transform.rotation, newRotation, Time.smoothDeltaTime * speed);
+				tagetbool=5;
+			}    
+		}
+	}
+	
+}
