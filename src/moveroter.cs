@@ -11,6 +11,6 @@ public class moveroter : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        gameObject.transform.Rotate(Vector3.zero * 800);
+        gameObject.transform.Rotate(Vector3.up * 800 * Time.deltaTime);
     }
 }
