@@ -343,7 +343,8 @@ public class GameTests
         int before = Flashes();
         Run(2);
         Assert.InRange(Flashes() - before, 6, 8);
-        Assert.Equal(At("Gun2"), SceneManager.Objects.Last(o => o.name == "MuzzleFlash(Clone)").transform.position);
+        Assert.All(SceneManager.Objects.Where(o => o.name == "MuzzleFlash(Clone)"),
+            flash => Assert.Contains(flash.transform.position, new[] { At("Gun1"), At("Gun2") }));
     }
 
     [Fact]

@@ -116,7 +116,10 @@ namespace UnityEngine.SceneManagement
             routines.Add((owner, routine, Time.time + wait));
         }
 
-        /// <summary>Calls the component's method of that name taking these arguments; a missing one does nothing.</summary>
+        /// <summary>
+        /// Calls the component's method of that name taking these arguments and returns its result
+        /// (true for a void one); a missing method does nothing and gives null.
+        /// </summary>
         internal static object Call(Component component, string name, params object[] args)
         {
             var key = (component.GetType(), name, args.Length);
