@@ -63,7 +63,10 @@ public class CivilianRun : MonoBehaviour
 
         if (tagetbool2 == 3)
         {
-            gameObject.GetComponent<Animation>().Play("maleRun");
+            // On the last waypoint the run clip is left off, so it does not restart the clip
+            // played there each frame.
+            if (Vector3.Distance(transform.position, ctarget3.transform.position) >= 0.1f)
+                gameObject.GetComponent<Animation>().Play("maleRun");
             transform.position = Vector3.MoveTowards(transform.position, ctarget3.transform.position, 3 * Time.deltaTime);
 
             float dist = Vector3.Distance(transform.position, ctarget3.transform.position);

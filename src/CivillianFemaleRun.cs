@@ -59,7 +59,10 @@ public class CivillianFemaleRun : MonoBehaviour
 
         if (tagetbool2 == 3)
         {
-            gameObject.GetComponent<Animation>().Play("run");
+            // On the last waypoint the run clip is left off, so it does not restart the clip
+            // played there each frame.
+            if (Vector3.Distance(transform.position, ctarget3.transform.position) >= 0.1f)
+                gameObject.GetComponent<Animation>().Play("run");
             transform.position = Vector3.MoveTowards(transform.position, ctarget3.transform.position, 3 * Time.deltaTime);
 
             float dist = Vector3.Distance(transform.position, ctarget3.transform.position);

@@ -67,7 +67,10 @@ public class EnemyRunAndAttack1 : MonoBehaviour
 
         if (tagetbool == 3)
         {
-            gameObject.GetComponent<Animation>().Play("RunAnimNew");
+            // On the last waypoint the run clip is left off, so it does not restart the clip
+            // played there each frame.
+            if (Vector3.Distance(transform.position, target3.transform.position) >= 0.1f)
+                gameObject.GetComponent<Animation>().Play("RunAnimNew");
             transform.position = Vector3.MoveTowards(transform.position, target3.transform.position, 3 * Time.deltaTime);
 
             float dist = Vector3.Distance(transform.position, target3.transform.position);

@@ -48,8 +48,7 @@ public class GUIconttrols : MonoBehaviour
         {
             if (Input.GetKeyDown(KeyCode.Escape))
             {
-                // show_pause tracks only Escape toggles; OnPause and OnResume do not update it, so
-                // a button pause can get it out of step.
+                // show_pause is kept by Escape and by OnPause and OnResume alike.
                 if (show_pause)
                 {
                     GamePlayWindow.SetActive(false);
@@ -110,6 +109,7 @@ public class GUIconttrols : MonoBehaviour
         Actioncam.SetActive(false);
 
         Time.timeScale = 0;
+        show_pause = false;
 
         AdsManager.SharedObject().ShowBanner();
         HZInterstitialAd.show("Default");
@@ -123,6 +123,7 @@ public class GUIconttrols : MonoBehaviour
         level4.checkpause = false;
         level3.checkpause3 = false;
         Time.timeScale = 1;
+        show_pause = true;
         GamePlayWindow.SetActive(true);
         ResumeWindow.SetActive(false);
         Actioncam.SetActive(true);

@@ -103,8 +103,8 @@ public class MainMenu : MonoBehaviour
 	}      
 	void Update ()
 	{         
-		// Escape is ignored for the frame after the settings window was seen open, so the press
-		// that leaves settings is not handled again here.
+		// Escape is ignored while the settings window is open and for the frame after it closes, so
+		// the press that leaves settings is not handled again here.
 		if (showsetting1 == false) {
 			if (Input.GetKeyDown (KeyCode.Escape)) {
 				// With any briefing open, Escape closes every briefing and returns to the level
@@ -172,11 +172,11 @@ public class MainMenu : MonoBehaviour
 					}
 				}
 			}
-			if (Settingwindow.activeInHierarchy) {
-				showsetting1 = true;
-			} else {
-				showsetting1 = false;
-			}
+		}
+		if (Settingwindow.activeInHierarchy) {
+			showsetting1 = true;
+		} else {
+			showsetting1 = false;
 		}
 	}
 	public void Play ()

@@ -40,9 +40,8 @@ public class MoveEnemyCars : MonoBehaviour {
 			if(j<1)	
 			{
 				Quaternion newRotation = Quaternion.LookRotation(target2.transform.position- transform.position); 
-				// A single Lerp step at this small factor turns the car only slightly toward the
-				// next target.
-				this.transform.rotation = Quaternion.Lerp(this.transform.rotation, newRotation, Time.smoothDeltaTime * speed);
+				// The car turns to face the next target as the leg ends.
+				this.transform.rotation = newRotation;
 				tagetbool=2;
 			}
 		}
@@ -54,7 +53,7 @@ public class MoveEnemyCars : MonoBehaviour {
 			if(j<1)	
 			{   
 				Quaternion newRotation = Quaternion.LookRotation(target3.transform.position- transform.position); 
-				this.transform.rotation = Quaternion.Lerp(this.transform.rotation, newRotation, Time.smoothDeltaTime * speed);
+				this.transform.rotation = newRotation;
 				tagetbool=3;
 			}
 		}  
@@ -64,9 +63,8 @@ public class MoveEnemyCars : MonoBehaviour {
 			float j=Vector3.Distance(this.transform.position,target3.transform.position);
 			if(j<1)	
 			{ 
-				// Faces target1 while the next leg heads to target4.
-				Quaternion newRotation = Quaternion.LookRotation(target1.transform.position- transform.position); 
-				this.transform.rotation = Quaternion.Lerp(this.transform.rotation, newRotation, Time.smoothDeltaTime * speed);
+				Quaternion newRotation = Quaternion.LookRotation(target4.transform.position- transform.position); 
+				this.transform.rotation = newRotation;
 				tagetbool=4;
 			}    
 		}
@@ -78,7 +76,7 @@ public class MoveEnemyCars : MonoBehaviour {
 			if(j<1)	
 			{ 
 				Quaternion newRotation = Quaternion.LookRotation(target4.transform.position- transform.position); 
-				this.transform.rotation = Quaternion.Lerp(this.transform.rotation, newRotation, Time.smoothDeltaTime * speed);
+				this.transform.rotation = newRotation;
 				tagetbool=5;
 			}    
 		}

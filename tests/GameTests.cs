@@ -129,6 +129,12 @@ public class GameTests
         Escape();
         Assert.False(Active("Exitwindow"));
         Assert.True(Active("Mainmenuwindow"));
+        Script<MainMenu>().Setting();
+        Frame();
+        Script<MainMenu>().BackSetting();
+        Frame();
+        Escape();
+        Assert.True(Active("Exitwindow"));
     }
 
     [Fact]
@@ -243,6 +249,7 @@ public class GameTests
         Assert.False(civilian.GetComponent<CivilianRun>().enabled);
         Assert.True(level4.civildeath);
         Assert.True(Active("Terrorist1MuzzleFlash"));
+        Assert.True(Obj("Terrorist1").GetComponent<Animation>()["StandingFire0Degree"].time > 0.05f);
         Assert.False(Active("GamePlayWindow"));
         Assert.Equal(0, Time.timeScale);
     }
@@ -257,6 +264,7 @@ public class GameTests
         Assert.False(Active("Missionfailwindow"));
         Run(0.2f);
         Assert.True(Active("Missionfailwindow"));
+        Assert.True(Obj("Terrorist2").GetComponent<Animation>()["StandingFire0Degree"].time > 1.5f);
     }
 
     [Fact]
@@ -267,9 +275,9 @@ public class GameTests
         UnityEngine.Object.Destroy(Obj("Terrorist2"));
         Run(8);
         Assert.Equal(At("MaleTarget3"), At("MaleCivilian"));
-        Assert.True(Obj("MaleCivilian").GetComponent<Animation>().IsPlaying("maleCrouch"));
+        Assert.True(Obj("MaleCivilian").GetComponent<Animation>()["maleCrouch"].time > 1);
         Assert.Equal(At("FemaleTarget3"), At("FemaleCivilian"));
-        Assert.True(Obj("FemaleCivilian").GetComponent<Animation>().IsPlaying("crouch"));
+        Assert.True(Obj("FemaleCivilian").GetComponent<Animation>()["crouch"].time > 1);
     }
 
     [Fact]
@@ -345,6 +353,10 @@ public class GameTests
         Assert.InRange(Flashes() - before, 6, 8);
         Assert.All(SceneManager.Objects.Where(o => o.name == "MuzzleFlash(Clone)"),
             flash => Assert.Contains(flash.transform.position, new[] { At("Gun1"), At("Gun2") }));
+        var body = Obj("Body").GetComponent<Rigidbody>();
+        body.velocity = new Vector3(3, 4, 0);
+        Frame();
+        Assert.Equal(1, body.velocity.magnitude, 3);
     }
 
     [Fact]
@@ -431,6 +443,7 @@ public class GameTests
         Run(60);
         var end = At("Car1");
         Assert.True(Vector3.Distance(end, At("CarTarget4")) < 1);
+        Assert.True(Obj("Car1").transform.forward.x > 0.95f);
         Run(2);
         Assert.Equal(end, At("Car1"));
     }

@@ -80,18 +80,31 @@ namespace UnityEngine
         public static float volume = 1;
     }
 
-    /// <summary>Keeps the name of the clip last played.</summary>
+    /// <summary>Keeps the clip last played and when it started.</summary>
     public class Animation : Behaviour
     {
         string playing;
+        float started;
 
+        /// <summary>One clip plays at a time; a clip that was not playing starts from its beginning.</summary>
         public bool Play(string animation)
         {
+            if (playing != animation)
+                started = Time.time;
             playing = animation;
             return true;
         }
 
         public bool IsPlaying(string name) => playing == name;
+
+        /// <summary>A clip's state; its time is how long it has played, 0 when it is not playing.</summary>
+        public AnimationState this[string name] =>
+            new AnimationState { time = playing == name ? Time.time - started : 0 };
+    }
+
+    public class AnimationState
+    {
+        public float time;
     }
 
     public class Rigidbody : Component
