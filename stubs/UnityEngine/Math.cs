@@ -23,21 +23,8 @@ namespace UnityEngine
         public float sqrMagnitude => x * x + y * y + z * z;
         public float magnitude => (float)Math.Sqrt(sqrMagnitude);
 
-        public void Normalize()
-        {
-            float length = magnitude;
-            this = length > 1e-5f ? this / length : zero;
-        }
-
-        public Vector3 normalized
-        {
-            get
-            {
-                var v = this;
-                v.Normalize();
-                return v;
-            }
-        }
+        public Vector3 normalized => magnitude > 1e-5f ? this / magnitude : zero;
+        public void Normalize() => this = normalized;
 
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
