@@ -11,11 +11,11 @@ public class CivilianRun : MonoBehaviour
     public GameObject ctarget3;
 
 
-    int tagetbool2;
+    int currentTarget;
     // Use this for initialization
     void Start()
     {
-        tagetbool2 = 1;
+        currentTarget = 1;
     }
 
     // Update is called once per frame
@@ -23,7 +23,7 @@ public class CivilianRun : MonoBehaviour
     {
         // The checks are separate ifs, so a stage switch in this frame lets the next stage run in
         // the same frame.
-        if (tagetbool2 == 1)
+        if (currentTarget == 1)
         {
             gameObject.GetComponent<Animation>().Play("maleRun");
             transform.position = Vector3.MoveTowards(transform.position, ctarget1.transform.position, 3 * Time.deltaTime);
@@ -37,12 +37,12 @@ public class CivilianRun : MonoBehaviour
 
                 transform.LookAt(ctarget2.transform.position);
 
-                tagetbool2 = 2;
+                currentTarget = 2;
 
             }
 
         }
-        if (tagetbool2 == 2)
+        if (currentTarget == 2)
         {
             gameObject.GetComponent<Animation>().Play("maleRun");
             transform.position = Vector3.MoveTowards(transform.position, ctarget2.transform.position, 3 * Time.deltaTime);
@@ -54,14 +54,14 @@ public class CivilianRun : MonoBehaviour
 
                 transform.LookAt(ctarget3.transform.position);
 
-                tagetbool2 = 3;
+                currentTarget = 3;
 
 
             }
 
         }
 
-        if (tagetbool2 == 3)
+        if (currentTarget == 3)
         {
             // On the last waypoint the run clip is left off, so it does not restart the clip
             // played there each frame.

@@ -10,18 +10,18 @@ public class CivillianFemaleRun : MonoBehaviour
     public GameObject ctarget3;
 
 
-    int tagetbool2;
+    int currentTarget;
     // Use this for initialization
     void Start()
     {
-        tagetbool2 = 1;
+        currentTarget = 1;
     }
 
     // Update is called once per frame
     void Update()
     {
         // Independent ifs let a stage that finishes start the next stage in the same frame.
-        if (tagetbool2 == 1)
+        if (currentTarget == 1)
         {
             gameObject.GetComponent<Animation>().Play("run");
             transform.position = Vector3.MoveTowards(transform.position, ctarget1.transform.position, 3 * Time.deltaTime);
@@ -33,12 +33,12 @@ public class CivillianFemaleRun : MonoBehaviour
 
                 transform.LookAt(ctarget2.transform.position);
 
-                tagetbool2 = 2;
+                currentTarget = 2;
 
             }
 
         }
-        if (tagetbool2 == 2)
+        if (currentTarget == 2)
         {
             gameObject.GetComponent<Animation>().Play("run");
             transform.position = Vector3.MoveTowards(transform.position, ctarget2.transform.position, 3 * Time.deltaTime);
@@ -50,14 +50,14 @@ public class CivillianFemaleRun : MonoBehaviour
 
                 transform.LookAt(ctarget3.transform.position);
 
-                tagetbool2 = 3;
+                currentTarget = 3;
 
 
             }
 
         }
 
-        if (tagetbool2 == 3)
+        if (currentTarget == 3)
         {
             // On the last waypoint the run clip is left off, so it does not restart the clip
             // played there each frame.

@@ -18,20 +18,20 @@ public class EnemyRunAndAttack : MonoBehaviour
     public GameObject MissionFailedWindow;
     public GameObject GameplayWindow;
     public GameObject Actioncame;
-    int tagetbool;
+    int currentTarget;
 
     RaycastHit hit = new RaycastHit();
 
     // Use this for initialization
     void Start()
     {
-        tagetbool = 1;
+        currentTarget = 1;
         MuzleFlash.SetActive(false);
     }
 
     void Update()
     {
-        if (tagetbool == 1)
+        if (currentTarget == 1)
         {
             gameObject.GetComponent<Animation>().Play("RunAnimNew");
             transform.position = Vector3.MoveTowards(transform.position, target1.transform.position, 3 * Time.deltaTime);
@@ -41,12 +41,12 @@ public class EnemyRunAndAttack : MonoBehaviour
             if (dist < 1)
             {
                 transform.LookAt(target2.transform.position);
-                tagetbool = 2;
+                currentTarget = 2;
 
             }
 
         }
-        if (tagetbool == 2)
+        if (currentTarget == 2)
         {
             gameObject.GetComponent<Animation>().Play("RunAnimNew");
             transform.position = Vector3.MoveTowards(transform.position, target2.transform.position, 3 * Time.deltaTime);
@@ -57,14 +57,14 @@ public class EnemyRunAndAttack : MonoBehaviour
             {
 
                 transform.LookAt(target3.transform.position);
-                tagetbool = 3;
+                currentTarget = 3;
 
 
             }
 
         }
 
-        if (tagetbool == 3)
+        if (currentTarget == 3)
         {
             // On the last waypoint the run clip is left off, so it does not restart the clip
             // played there each frame.

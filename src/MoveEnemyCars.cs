@@ -13,13 +13,13 @@ public class MoveEnemyCars : MonoBehaviour {
 	/// </summary>
 	public float speed = 0.01f;
 	/// <summary>
-	/// Current leg, 1 to 4; 5 means the route is finished and the car stays put.
+	/// The target the car heads for, 1 to 4; 5 means the route is finished and the car stays put.
 	/// </summary>
-	int tagetbool;
+	int currentTarget;
 	bool enemy_idle;
 	// Use this for initialization
 	void Start () {		
-		tagetbool = 1;
+		currentTarget = 1;
 
 	}	
 
@@ -31,7 +31,7 @@ public class MoveEnemyCars : MonoBehaviour {
 
 	public void move_enemy()
 	{
-		if (tagetbool == 1) 
+		if (currentTarget == 1) 
 		{
 			transform.position = Vector3.MoveTowards (transform.position,target1.transform.position,speed);
 			float j=Vector3.Distance(this.transform.position,target1.transform.position);
@@ -42,11 +42,11 @@ public class MoveEnemyCars : MonoBehaviour {
 				Quaternion newRotation = Quaternion.LookRotation(target2.transform.position- transform.position); 
 				// The car turns to face the next target as the leg ends.
 				this.transform.rotation = newRotation;
-				tagetbool=2;
+				currentTarget=2;
 			}
 		}
 
-		if (tagetbool == 2) 
+		if (currentTarget == 2) 
 		{
 			transform.position = Vector3.MoveTowards (transform.position,target2.transform.position,speed);
 			float j=Vector3.Distance(this.transform.position,target2.transform.position);	
@@ -54,10 +54,10 @@ public class MoveEnemyCars : MonoBehaviour {
 			{   
 				Quaternion newRotation = Quaternion.LookRotation(target3.transform.position- transform.position); 
 				this.transform.rotation = newRotation;
-				tagetbool=3;
+				currentTarget=3;
 			}
 		}  
-		if (tagetbool == 3) 
+		if (currentTarget == 3) 
 		{
 			transform.position = Vector3.MoveTowards (transform.position,target3.transform.position,speed);
 			float j=Vector3.Distance(this.transform.position,target3.transform.position);
@@ -65,11 +65,11 @@ public class MoveEnemyCars : MonoBehaviour {
 			{ 
 				Quaternion newRotation = Quaternion.LookRotation(target4.transform.position- transform.position); 
 				this.transform.rotation = newRotation;
-				tagetbool=4;
+				currentTarget=4;
 			}    
 		}
 
-		if (tagetbool == 4) 
+		if (currentTarget == 4) 
 		{
 			transform.position = Vector3.MoveTowards (transform.position,target4.transform.position,speed);
 			float j=Vector3.Distance(this.transform.position,target4.transform.position);
@@ -77,7 +77,7 @@ public class MoveEnemyCars : MonoBehaviour {
 			{ 
 				Quaternion newRotation = Quaternion.LookRotation(target4.transform.position- transform.position); 
 				this.transform.rotation = newRotation;
-				tagetbool=5;
+				currentTarget=5;
 			}    
 		}
 	}

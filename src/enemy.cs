@@ -7,14 +7,14 @@ public class enemy : MonoBehaviour {
 	
 	public GameObject target1; 
 	public GameObject target2; 
-	int tagetbool;
+	int currentTarget;
 	
 	bool enemy_idle;
 	
 	// Use this for initialization
 	void Start () {
 		
-		tagetbool = 1;
+		currentTarget = 1;
 	}
 	
 	// Update is called once per frame
@@ -27,7 +27,7 @@ public class enemy : MonoBehaviour {
 	
 	public void move_enemy()
 	{
-		if (tagetbool == 1)
+		if (currentTarget == 1)
 		{
 			gameObject.GetComponent<Animation>().Play("WalkNormal");
 			transform.position = Vector3.MoveTowards (transform.position,target1.transform.position,1*Time.deltaTime);
@@ -39,12 +39,12 @@ public class enemy : MonoBehaviour {
 			{
 				gameObject.GetComponent<Animation>().Play("IdleAnimNew");
 				transform.LookAt(target2.transform.position);
-				tagetbool=2;
+				currentTarget=2;
 			}
 		}
 		
 		// enemy_idle is never set in this class, so this leg always runs.
-		if (tagetbool == 2 && !enemy_idle)
+		if (currentTarget == 2 && !enemy_idle)
 		{
 			gameObject.GetComponent<Animation>().Play("WalkNormal");
 			transform.position = Vector3.MoveTowards (transform.position,target2.transform.position,1*Time.deltaTime);
@@ -53,7 +53,7 @@ public class enemy : MonoBehaviour {
 			if(j<1)
 			{ 
 				transform.LookAt(target1.transform.position);
-				tagetbool=1;
+				currentTarget=1;
 			}  
 		}
 	}
