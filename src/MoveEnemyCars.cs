@@ -34,10 +34,10 @@ public class MoveEnemyCars : MonoBehaviour {
 		if (currentTarget == 1) 
 		{
 			transform.position = Vector3.MoveTowards (transform.position,target1.transform.position,speed);
-			float j=Vector3.Distance(this.transform.position,target1.transform.position);
+			float dist=Vector3.Distance(this.transform.position,target1.transform.position);
 
 			// A leg ends within 1 unit of its target, so the car never quite reaches the point.
-			if(j<1)	
+			if(dist<1)	
 			{
 				Quaternion newRotation = Quaternion.LookRotation(target2.transform.position- transform.position); 
 				// The car turns to face the next target as the leg ends.
@@ -49,8 +49,8 @@ public class MoveEnemyCars : MonoBehaviour {
 		if (currentTarget == 2) 
 		{
 			transform.position = Vector3.MoveTowards (transform.position,target2.transform.position,speed);
-			float j=Vector3.Distance(this.transform.position,target2.transform.position);	
-			if(j<1)	
+			float dist=Vector3.Distance(this.transform.position,target2.transform.position);	
+			if(dist<1)	
 			{   
 				Quaternion newRotation = Quaternion.LookRotation(target3.transform.position- transform.position); 
 				this.transform.rotation = newRotation;
@@ -60,8 +60,8 @@ public class MoveEnemyCars : MonoBehaviour {
 		if (currentTarget == 3) 
 		{
 			transform.position = Vector3.MoveTowards (transform.position,target3.transform.position,speed);
-			float j=Vector3.Distance(this.transform.position,target3.transform.position);
-			if(j<1)	
+			float dist=Vector3.Distance(this.transform.position,target3.transform.position);
+			if(dist<1)	
 			{ 
 				Quaternion newRotation = Quaternion.LookRotation(target4.transform.position- transform.position); 
 				this.transform.rotation = newRotation;
@@ -72,8 +72,8 @@ public class MoveEnemyCars : MonoBehaviour {
 		if (currentTarget == 4) 
 		{
 			transform.position = Vector3.MoveTowards (transform.position,target4.transform.position,speed);
-			float j=Vector3.Distance(this.transform.position,target4.transform.position);
-			if(j<1)	
+			float dist=Vector3.Distance(this.transform.position,target4.transform.position);
+			if(dist<1)	
 			{ 
 				Quaternion newRotation = Quaternion.LookRotation(target4.transform.position- transform.position); 
 				this.transform.rotation = newRotation;

@@ -31,11 +31,11 @@ public class enemy : MonoBehaviour {
 		{
 			gameObject.GetComponent<Animation>().Play("WalkNormal");
 			transform.position = Vector3.MoveTowards (transform.position,target1.transform.position,1*Time.deltaTime);
-			float j=Vector3.Distance(this.transform.position,target1.transform.position);
+			float dist=Vector3.Distance(this.transform.position,target1.transform.position);
 			
 			// Within 1 unit of target1 it plays idle for that frame only, turns to target2, and
 			// starts the next leg.
-			if(j<1)
+			if(dist<1)
 			{
 				gameObject.GetComponent<Animation>().Play("IdleAnimNew");
 				transform.LookAt(target2.transform.position);
@@ -48,9 +48,9 @@ public class enemy : MonoBehaviour {
 		{
 			gameObject.GetComponent<Animation>().Play("WalkNormal");
 			transform.position = Vector3.MoveTowards (transform.position,target2.transform.position,1*Time.deltaTime);
-			float j=Vector3.Distance(this.transform.position,target2.transform.position);
+			float dist=Vector3.Distance(this.transform.position,target2.transform.position);
 			
-			if(j<1)
+			if(dist<1)
 			{ 
 				transform.LookAt(target1.transform.position);
 				currentTarget=1;
