@@ -91,8 +91,8 @@ public class GUIconttrols : MonoBehaviour
 
     void Awake()
     {
-        // A value of -1 stops the screen from dimming during play.
-        Screen.sleepTimeout = -1;
+        // Stops the screen from dimming during play.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
     }
     //Pause Tab...........
 
