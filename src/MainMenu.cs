@@ -31,7 +31,7 @@ public class MainMenu : MonoBehaviour
 	public GameObject[] Startbtn;
 	public GameObject[] lockedbtn;
 	bool showsetting;
-	bool showsetting1;
+	bool settingsOpen;
 	bool showmenu = true;
 	bool showExit = true;
 	bool checkbtton = true;
@@ -105,7 +105,7 @@ public class MainMenu : MonoBehaviour
 	{         
 		// Escape is ignored while the settings window is open and for the frame after it closes, so
 		// the press that leaves settings is not handled again here.
-		if (showsetting1 == false) {
+		if (settingsOpen == false) {
 			if (Input.GetKeyDown (KeyCode.Escape)) {
 				// With any briefing open, Escape closes every briefing and returns to the level
 				// list, clearing the typed text.
@@ -174,9 +174,9 @@ public class MainMenu : MonoBehaviour
 			}
 		}
 		if (Settingwindow.activeInHierarchy) {
-			showsetting1 = true;
+			settingsOpen = true;
 		} else {
-			showsetting1 = false;
+			settingsOpen = false;
 		}
 	}
 	public void Play ()
@@ -201,7 +201,7 @@ public class MainMenu : MonoBehaviour
 	{ 
 		// Makes the next Update skip Escape handling, so the same press is not read as a second
 		// back step.
-		showsetting1 = true;
+		settingsOpen = true;
 		adsource.PlayOneShot (bttonsound);
 		Mainmenuwindow.SetActive (true);
 		Settingwindow.SetActive (false);
