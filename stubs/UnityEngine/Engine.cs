@@ -10,7 +10,6 @@ namespace UnityEngine
     {
         public static float time { get; internal set; }
         public static float deltaTime { get; internal set; }
-        public static float smoothDeltaTime { get; internal set; }
         /// <summary>Starts at 1 and survives scene loads.</summary>
         public static float timeScale { get; set; } = 1;
     }

@@ -35,7 +35,7 @@ namespace UnityEngine.SceneManagement
         {
             if (pending >= 0)
                 Load();
-            Time.deltaTime = Time.smoothDeltaTime = seconds * Time.timeScale;
+            Time.deltaTime = seconds * Time.timeScale;
             Time.time += Time.deltaTime;
             foreach (var component in Live().Where(c => !c.awoken).ToList())
             {
